@@ -1,0 +1,105 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace VIS_GUI
+{
+    /// <summary>
+    /// Interaction logic for WindowClassicGame.xaml
+    /// </summary>
+    public partial class WindowClassicGame : Window
+    {
+        /// <summary>
+        /// Seeding from the current millisecond means two windows opened in the same millisecond
+        /// replay the same random sequence.
+        /// </summary>
+        Random rnd = new Random(DateTime.Now.Millisecond);
+
+        GameCalulator gCalc;
+
+
+        public WindowClassicGame(double a,double b,double classicRatio)
+        {
+            InitializeComponent();
+
+            gCalc = new GameCalulator(a, b, classicRatio);
+        }       
+
+
+        /// <summary>
+        /// Runs N = 10000 rounds. In each round both players pick a strategy at random and their
+        /// payoffs are summed.
+        /// </summary>
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            try                      
+            {
+                
+
+
+                int N = 10000;
+
+                string strt1 = "";
+                string strt2 = "";
+                double p1 = 0;
+                double p2 = 0;
+                double num1 = 0;
+                double num2 = 0;
+                double num3 = 0;
+                double num4 = 0;
+
+
+                for (int i = 1; i <= N; i++)
+                {
+                    double rand1 = rnd.NextDouble();
+
+                    // Player 1 picks S1 with probability ClassicRatio.
+                    if (rand1 < gCalc.ClassicRatio)
+                    {
+                        strt1 = "S1";
+                        num1++;
+                    }
+                    else
+                    {
+                        strt1 = "S2";
+                        num2++;
+                    }
+                    double rand2 = rnd.NextDouble();
+                    // Player 2 uses the opposite mapping: S2 with probability ClassicRatio. So at
+                    // ClassicRatio 0.7, player 1 picks S1 about 70% of the time and player 2 picks
+                    // S1 about 30% of the time.
+                    if (rand2 < gCalc.ClassicRatio)
+                    {
+                        strt2 = "S2";
+                        num3++;
+                    }
+
+
+                    else
+                    {
+                        strt2 = "S1";
+                        num4++;
+                    }
+                    double payOff1 = 0;
+                    double payOff2 = 0;
+                    gCalc.CalculatePayOffs(strt1, out payOff1, strt2, out payOff2);
+
+                    p1 += payOff1;
+                    p2 += payOff2;
+
+                }
+
+                // The output shows each player's total payoff and how often that player chose S1
+                // (num1 for player 1, num4 for player 2).
+                MessageBox.Show(string.Format("{0} , {1} | {2} , {3}", p1,num1,p2,num4));
+            }
+            catch (Exception ex)
+            {
+
+                MessageBox.Show(ex.Message);
+            }
+            
+        }
+
+    }
+}
