@@ -210,8 +210,8 @@ namespace VIS_GUI
                 Player07_SelectedStrategy = this.GetRandomStrategy(0.7);
                 Player08_SelectedStrategy = this.GetRandomStrategy(0.8);
                 Player09_SelectedStrategy = this.GetRandomStrategy(0.9);
-                // The greedy opponent always plays S2 because NextDouble is below 1, but its
-                // payoff is never computed or logged.
+                // The greedy opponent always plays S2 because NextDouble is below 1; its payoff is
+                // summed but not logged.
                 PlayerGreedy_SelectedStrategy = this.GetRandomStrategy(1);
 
 
@@ -224,6 +224,7 @@ namespace VIS_GUI
                 double payOff07 = 0;
                 double payOff08 = 0;
                 double payOff09 = 0;
+                double payOffGreedy = 0;
 
                 gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, Player01_SelectedStrategy, out payOff01);
                 gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, Player02_SelectedStrategy, out payOff02);
@@ -234,6 +235,7 @@ namespace VIS_GUI
                 gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, Player07_SelectedStrategy, out payOff07);
                 gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, Player08_SelectedStrategy, out payOff08);
                 gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, Player09_SelectedStrategy, out payOff09);
+                gCalc.CalculatePayOffsJustSecondPlayer(this.Player1SelectedStrategy, PlayerGreedy_SelectedStrategy, out payOffGreedy);
 
                 Player01_PayOff_Sum += payOff01;
                 Player02_PayOff_Sum += payOff02;
@@ -244,6 +246,7 @@ namespace VIS_GUI
                 Player07_PayOff_Sum += payOff07;
                 Player08_PayOff_Sum += payOff08;
                 Player09_PayOff_Sum += payOff09;
+                PlayerGreedy_PayOff_Sum += payOffGreedy;
 
 
 

@@ -34,9 +34,8 @@ namespace VIS_GUI
         {
             try
             {
-                // Twelve categories are requested, yet thirteen points are added below (categories
-                // 1 to 13), so the chart sees one more point than this count.
-                int countType = 12;
+                // One category per table row: thirteen points are added below (categories 1 to 13).
+                int countType = 13;
 
                 ucChart.Reset();
                 // The 30000 axis maximum is fixed; payoff sums above it are not rescaled here.
@@ -237,6 +236,18 @@ namespace VIS_GUI
             try
             {
                 new WindowCreateFileForDirichletDigram().Show();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void BtnHexagonSimulation_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new WindowHexagonSimulation().Show();
             }
             catch (Exception ex)
             {

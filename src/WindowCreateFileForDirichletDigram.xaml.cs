@@ -81,8 +81,8 @@ namespace VIS_GUI
                 double q;
                 double r, s, t;
               
-                // The progress value is p0 * 1000, so it reaches about 1000 and not 100. The
-                // ProgressBar keeps its default Maximum of 100, so it fills once p0 passes 0.1.
+                // The progress value is p0 * 1000, so it reaches about 1000, the ProgressBar's
+                // Maximum.
                 for (double p0 = 0; p0 <= 1; p0 += step)
                 {
 

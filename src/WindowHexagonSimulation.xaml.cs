@@ -8,8 +8,6 @@ using HexGridHelpers;
 
 using HexGridControl;
 using System.Windows.Media.Effects;
-using Accord.Statistics.Analysis;
-using Accord.Statistics.Fitting;
 using Accord.Statistics.Distributions.Univariate;
 
 namespace VIS_GUI
