@@ -79,7 +79,7 @@ namespace Telerik.Windows.Controls.Charting
 
     public enum LabelFormatBehavior
     {
-        None, HumanReadable
+        HumanReadable
     }
 
     public abstract class SeriesDefinition
