@@ -93,10 +93,10 @@ namespace VIS_GUI
         public double Beta { get; set; } // by the lev of player 1
 
         /// <summary>
-        /// Seeding from the millisecond part of the clock gives only 1000 distinct seeds, and two
-        /// instances built within the same millisecond produce identical runs.
+        /// Seeded by the runtime, so instances built within the same millisecond still draw
+        /// different sequences.
         /// </summary>
-        Random rnd = new Random(DateTime.Now.Millisecond);
+        Random rnd = new Random();
         /// <summary>
         /// The CSV header is written by the constructor, so rows appended by Run accumulate after
         /// it; calling Run twice appends to the same log and keeps adding to the sums.
@@ -308,7 +308,7 @@ namespace VIS_GUI
         public double Beta1 { get; private set; } // by the lev of player 1
         public double Beta2 { get; private set; } // by the lev of player 2
 
-        Random rnd = new Random(DateTime.Now.Millisecond);
+        Random rnd = new Random();
         public StringBuilder sb = new StringBuilder();
 
 

@@ -44,9 +44,9 @@ namespace VIS_GUI
                 if (txtLevelPerc1 == null || txtLevelPerc2 == null || txtLevelPerc3 == null) return;
                 int weight1 = int.Parse(txtLevelPerc1.Text);
                 int weight2 = int.Parse(txtLevelPerc2.Text);
-                // Only the sum is checked; one negative share with a valid sum passes, and the
-                // third share is derived so all three add to 100.
-                if (weight1 + weight2 > 100 || weight1 + weight2 < 0)
+                // Each share must be non-negative and their sum at most 100; the third share is
+                // derived so all three add to 100.
+                if (weight1 < 0 || weight2 < 0 || weight1 + weight2 > 100)
                 {
                     MessageBox.Show("must be >=0 and <=100");
                     return;
@@ -119,9 +119,9 @@ namespace VIS_GUI
             try
             {
                 // Setting the texts fires TextChanged, which updates the third share and Beta;
-                // level 2 is set after level 1, so the sum is checked on each step.
-                this.txtLevelPerc1.Text = "90";
+                // level 2 is cleared before level 1 is set, so no step's sum goes above 100.
                 this.txtLevelPerc2.Text = "0";
+                this.txtLevelPerc1.Text = "90";
             }
             catch (Exception exc)
             {
@@ -133,8 +133,8 @@ namespace VIS_GUI
         {
             try
             {
-                this.txtLevelPerc1.Text = "10";
                 this.txtLevelPerc2.Text = "0";
+                this.txtLevelPerc1.Text = "10";
             }
             catch (Exception exc)
             {

@@ -173,8 +173,10 @@ namespace VIS_GUI
             }
 
             // Clearing first stops a repeated call from attaching the same series to the chart
-            // twice.
+            // twice, or from adding maxX more points to them.
             radChart1.DefaultView.ChartArea.DataSeries.Clear();
+            dataSeries1.Clear();
+            dataSeries2.Clear();
 
             radChart1.DefaultView.ChartArea.AxisY.AutoRange = false;
 
@@ -186,12 +188,12 @@ namespace VIS_GUI
 
             radChart1.DefaultView.ChartArea.LabelFormatBehavior = LabelFormatBehavior.HumanReadable;
             radChart1.AnimationSettings.ItemAnimationDuration = TimeSpan.Zero;
-            // The loop runs for i = 1..maxX, so X values go from -1 to maxX - 2. Point X is later
-            // stored at index X - 1.
+            // The loop runs for i = 1..maxX, so X values go from 1 to maxX. Point X is later
+            // stored at index X - 1, the point whose XValue is X.
             for (int i = 1; i <= maxX; i++)
             {
-                dataSeries1.Add(new DataPoint() { XValue = (double)(i - 2) });
-                dataSeries2.Add(new DataPoint() { XValue = (double)(i - 2) });
+                dataSeries1.Add(new DataPoint() { XValue = (double)i });
+                dataSeries2.Add(new DataPoint() { XValue = (double)i });
 
             }
 

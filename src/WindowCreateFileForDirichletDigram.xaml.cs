@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 
 using System.Windows.Ink;
@@ -57,8 +58,8 @@ namespace VIS_GUI
 
         /// <summary>
         /// Walks the simplex p0 + p1 + p2 = 1 on a 0.01 grid and writes one CSV row per mix.
-        /// Stepping by a floating-point value can make the last grid value fall just above or below
-        /// 1.
+        /// Each step is rounded to two places, so floating-point error does not build up and the
+        /// grid's edge values, 1 included, are all reached.
         /// </summary>
         void worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -83,15 +84,14 @@ namespace VIS_GUI
               
                 // The progress value is p0 * 1000, so it reaches about 1000, the ProgressBar's
                 // Maximum.
-                for (double p0 = 0; p0 <= 1; p0 += step)
+                for (double p0 = 0; p0 <= 1; p0 = Math.Round(p0 + step, 2))
                 {
 
                     (sender as BackgroundWorker).ReportProgress((int)(Math.Ceiling((p0 * 1000))));
-                    for (double p1 = 0; p1 <= 1 - p0; p1 += step)
+                    for (double p1 = 0; p1 <= Math.Round(1 - p0, 2); p1 = Math.Round(p1 + step, 2))
                     {
 
-                        // p2 takes whatever is left so the three shares add up to 1. Rounding can
-                        // push it slightly below zero at the edge.
+                        // p2 takes whatever is left so the three shares add up to 1.
                         var p2 = 1 - (p0 + p1);
 
                         l = a / J;
@@ -130,6 +130,7 @@ namespace VIS_GUI
                 // so runs within the same second overwrite each other.
                 var fileName = String.Format("explorePopulationDisterbutaionSpace{0}_{1}.csv", DateTime.Now.DayOfYear, DateTime.Now.ToString("HHmmss"));
                 System.IO.File.WriteAllText(fileName, csvFileStr.ToString());
+                e.Result = fileName;
 
             }
             catch (Exception ex)
@@ -143,15 +144,15 @@ namespace VIS_GUI
         }
 
         /// <summary>
-        /// "N2" formats with the current culture. Under a comma-decimal culture or group
-        /// separators, values gain extra commas that break the CSV columns.
+        /// "N2" formats with the invariant culture, so the decimal separator is always a point and
+        /// no comma-decimal culture breaks the CSV columns.
         /// </summary>
         private string FrmtMyString(double d)
         {
          
            
             
-            return d.ToString("N2");
+            return d.ToString("N2", CultureInfo.InvariantCulture);
         }
 
         void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -174,7 +175,10 @@ namespace VIS_GUI
         {
             try
             {
-                MessageBox.Show("Done!");
+                // The worker sets a result only once the file is written; a failure has already
+                // shown its message.
+                if (e.Result != null)
+                    MessageBox.Show("Done!");
                 btnStartFileMaking.IsEnabled = true;
 
             }
