@@ -41,12 +41,12 @@ namespace VIS_GUI
 
                 string strt1 = "";
                 string strt2 = "";
-                double p1 = 0;
-                double p2 = 0;
-                double num1 = 0;
-                double num2 = 0;
-                double num3 = 0;
-                double num4 = 0;
+                double payOff1Sum = 0;
+                double payOff2Sum = 0;
+                double player1S1Count = 0;
+                double player1S2Count = 0;
+                double player2S2Count = 0;
+                double player2S1Count = 0;
 
 
                 for (int i = 1; i <= N; i++)
@@ -57,12 +57,12 @@ namespace VIS_GUI
                     if (rand1 < gCalc.ClassicRatio)
                     {
                         strt1 = "S1";
-                        num1++;
+                        player1S1Count++;
                     }
                     else
                     {
                         strt1 = "S2";
-                        num2++;
+                        player1S2Count++;
                     }
                     double rand2 = rnd.NextDouble();
                     // Player 2 uses the opposite mapping: S2 with probability ClassicRatio. So at
@@ -71,27 +71,26 @@ namespace VIS_GUI
                     if (rand2 < gCalc.ClassicRatio)
                     {
                         strt2 = "S2";
-                        num3++;
+                        player2S2Count++;
                     }
 
 
                     else
                     {
                         strt2 = "S1";
-                        num4++;
+                        player2S1Count++;
                     }
                     double payOff1 = 0;
                     double payOff2 = 0;
                     gCalc.CalculatePayOffs(strt1, out payOff1, strt2, out payOff2);
 
-                    p1 += payOff1;
-                    p2 += payOff2;
+                    payOff1Sum += payOff1;
+                    payOff2Sum += payOff2;
 
                 }
 
-                // The output shows each player's total payoff and how often that player chose S1
-                // (num1 for player 1, num4 for player 2).
-                MessageBox.Show(string.Format("{0} , {1} | {2} , {3}", p1,num1,p2,num4));
+                // The output shows each player's total payoff and how often that player chose S1.
+                MessageBox.Show(string.Format("{0} , {1} | {2} , {3}", payOff1Sum,player1S1Count,payOff2Sum,player2S1Count));
             }
             catch (Exception ex)
             {
