@@ -174,21 +174,18 @@ namespace VIS_GUI
                         break;
                     // Level 1 plays S1 with probability ClassicRatio; e.g. A=2, B=1 gives 2/3.
                     case 1:
-                        double rndPlayer1 = rnd.NextDouble();
-                        if (rndPlayer1 < this.ClassicRatio) this.Player1SelectedStrategy = "S1";
+                        if (rnd.NextDouble() < this.ClassicRatio) this.Player1SelectedStrategy = "S1";
                         else this.Player1SelectedStrategy = "S2";
                         break;
                     // Level 2 plays S1 with probability Beta; a Beta above 1 makes S1 certain and
                     // below 0 makes S2 certain.
                     case 2:
-                        double rndPlayer1Similation = rnd.NextDouble();
-                        if (rndPlayer1Similation < this.Beta) this.Player1SelectedStrategy = "S1"; else this.Player1SelectedStrategy = "S2";
+                        if (rnd.NextDouble() < this.Beta) this.Player1SelectedStrategy = "S1"; else this.Player1SelectedStrategy = "S2";
                         break;
                 }
                 // Player 2 does not depend on a level here: it plays S2 with probability Beta, the
                 // opposite of how level 2 maps Beta for player 1.
-                double rndPlayer2Similation = rnd.NextDouble();
-                if (rndPlayer2Similation < this.Beta) this.Player2SelectedStrategy = "S2"; else this.Player2SelectedStrategy = "S1";
+                if (rnd.NextDouble() < this.Beta) this.Player2SelectedStrategy = "S2"; else this.Player2SelectedStrategy = "S1";
 
 
                 double payOff1 = 0;
@@ -285,8 +282,7 @@ namespace VIS_GUI
         /// </summary>
         private string GetRandomStrategy(double prababiltyForS2)
         {
-            double val = rnd.NextDouble();
-            return val < prababiltyForS2 ? "S2" : "S1";
+            return rnd.NextDouble() < prababiltyForS2 ? "S2" : "S1";
         }
     }
 
@@ -371,13 +367,11 @@ namespace VIS_GUI
                         this.PayOff1_S1Count++;
                         break;
                     case 1:
-                        double rndPlayer0 = rnd.NextDouble();
-                        if (rndPlayer0 < this.ClassicRatio) { this.Player1SelectedStrategy = "S1"; this.PayOff1_S1Count++; }
+                        if (rnd.NextDouble() < this.ClassicRatio) { this.Player1SelectedStrategy = "S1"; this.PayOff1_S1Count++; }
                         else { this.Player1SelectedStrategy = "S2"; this.PayOff1_S2Count++; }
                         break;
                     case 2:
-                        double rndPlayer1 = rnd.NextDouble();
-                        if (rndPlayer1 < this.Beta1) { this.Player1SelectedStrategy = "S1"; this.PayOff1_S1Count++; } else { this.Player1SelectedStrategy = "S2"; this.PayOff1_S2Count++; }
+                        if (rnd.NextDouble() < this.Beta1) { this.Player1SelectedStrategy = "S1"; this.PayOff1_S1Count++; } else { this.Player1SelectedStrategy = "S2"; this.PayOff1_S2Count++; }
                         break;
                 }
 
@@ -390,12 +384,10 @@ namespace VIS_GUI
                         this.Player2SelectedStrategy = "S2";
                         break;
                     case 1:
-                        double rndPlayer0 = rnd.NextDouble();
-                        if (rndPlayer0 < this.ClassicRatio) { this.Player2SelectedStrategy = "S2"; } else { this.Player2SelectedStrategy = "S1"; }
+                        if (rnd.NextDouble() < this.ClassicRatio) { this.Player2SelectedStrategy = "S2"; } else { this.Player2SelectedStrategy = "S1"; }
                         break;
                     case 2:
-                        double rndPlayer2 = rnd.NextDouble();
-                        if (rndPlayer2 < this.Beta2) { this.Player2SelectedStrategy = "S2"; } else { this.Player2SelectedStrategy = "S1"; }
+                        if (rnd.NextDouble() < this.Beta2) { this.Player2SelectedStrategy = "S2"; } else { this.Player2SelectedStrategy = "S1"; }
                         break;
                 }
 
@@ -417,8 +409,7 @@ namespace VIS_GUI
 
         private string GetRandomStrategy(double prababiltyForS2)
         {
-            double val = rnd.NextDouble();
-            return val < prababiltyForS2 ? "S2" : "S1";
+            return rnd.NextDouble() < prababiltyForS2 ? "S2" : "S1";
         }
     }
 

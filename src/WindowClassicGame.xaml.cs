@@ -51,10 +51,8 @@ namespace VIS_GUI
 
                 for (int i = 1; i <= N; i++)
                 {
-                    double rand1 = rnd.NextDouble();
-
                     // Player 1 picks S1 with probability ClassicRatio.
-                    if (rand1 < gCalc.ClassicRatio)
+                    if (rnd.NextDouble() < gCalc.ClassicRatio)
                     {
                         strt1 = "S1";
                         player1S1Count++;
@@ -64,11 +62,10 @@ namespace VIS_GUI
                         strt1 = "S2";
                         player1S2Count++;
                     }
-                    double rand2 = rnd.NextDouble();
                     // Player 2 uses the opposite mapping: S2 with probability ClassicRatio. So at
                     // ClassicRatio 0.7, player 1 picks S1 about 70% of the time and player 2 picks
                     // S1 about 30% of the time.
-                    if (rand2 < gCalc.ClassicRatio)
+                    if (rnd.NextDouble() < gCalc.ClassicRatio)
                     {
                         strt2 = "S2";
                         player2S2Count++;
