@@ -62,19 +62,19 @@ namespace VIS_GUI
                         break;
 
                     case ChartType.Pie:
-                        dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
-                        dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
+                        dataSeries1.Definition = new PieSeriesDefinition();
+                        dataSeries2.Definition = new PieSeriesDefinition();
 
                         break;
 
                     case ChartType.Doughnut:
-                        dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.DoughnutSeriesDefinition();
-                        dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.DoughnutSeriesDefinition();
+                        dataSeries1.Definition = new DoughnutSeriesDefinition();
+                        dataSeries2.Definition = new DoughnutSeriesDefinition();
                         break;
 
                     default:
-                        dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
-                        dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
+                        dataSeries1.Definition = new PieSeriesDefinition();
+                        dataSeries2.Definition = new PieSeriesDefinition();
 
                         break;
                 }
@@ -151,23 +151,23 @@ namespace VIS_GUI
                     break;
 
                 case ChartType.Pie:
-                    dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
-                    dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
+                    dataSeries1.Definition = new PieSeriesDefinition();
+                    dataSeries2.Definition = new PieSeriesDefinition();
 
                     break;
 
                 case ChartType.Doughnut:
-                    dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.DoughnutSeriesDefinition();
-                    dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.DoughnutSeriesDefinition();
+                    dataSeries1.Definition = new DoughnutSeriesDefinition();
+                    dataSeries2.Definition = new DoughnutSeriesDefinition();
                     break;
                 case ChartType.Scatter:
-                    dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.ScatterSeriesDefinition();
-                    dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.ScatterSeriesDefinition();
+                    dataSeries1.Definition = new ScatterSeriesDefinition();
+                    dataSeries2.Definition = new ScatterSeriesDefinition();
                     break;
 
                 default:
-                    dataSeries1.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
-                    dataSeries2.Definition = new global::Telerik.Windows.Controls.Charting.PieSeriesDefinition();
+                    dataSeries1.Definition = new PieSeriesDefinition();
+                    dataSeries2.Definition = new PieSeriesDefinition();
 
                     break;
             }
@@ -192,8 +192,8 @@ namespace VIS_GUI
             // stored at index X - 1, the point whose XValue is X.
             for (int i = 1; i <= maxX; i++)
             {
-                dataSeries1.Add(new DataPoint() { XValue = (double)i });
-                dataSeries2.Add(new DataPoint() { XValue = (double)i });
+                dataSeries1.Add(new DataPoint() { XValue = i });
+                dataSeries2.Add(new DataPoint() { XValue = i });
 
             }
 

@@ -87,7 +87,7 @@ namespace VIS_GUI
                 for (double p0 = 0; p0 <= 1; p0 = Math.Round(p0 + step, 2))
                 {
 
-                    (sender as BackgroundWorker).ReportProgress((int)(Math.Ceiling((p0 * 1000))));
+                    (sender as BackgroundWorker).ReportProgress((int)Math.Ceiling(p0 * 1000));
                     for (double p1 = 0; p1 <= Math.Round(1 - p0, 2); p1 = Math.Round(p1 + step, 2))
                     {
 
